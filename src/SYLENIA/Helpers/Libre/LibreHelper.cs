@@ -1,0 +1,498 @@
+using System;
+using LibreHardwareMonitor.Hardware;
+
+namespace SYLENIA.Helpers.Libre
+{
+    internal class UpdateVisitor : IVisitor
+    {
+        public void VisitComputer(IComputer computer)
+        {
+            computer?.Traverse(this);
+        }
+
+        /// <summary>
+        /// Sub-hardware is updated as well, because motherboard fans live on SuperIO sub-hardware.
+        /// </summary>
+        public void VisitHardware(IHardware hardware)
+        {
+            hardware.Update();
+            foreach (IHardware subHardware in hardware.SubHardware)
+            {
+                subHardware?.Accept(this);
+            }
+
+        }
+
+        public void VisitSensor(ISensor sensor) { }
+
+        public void VisitParameter(IParameter parameter) { }
+    }
+
+    public class LibreHelper
+    {
+        private static Computer _computer;
+
+        private static System.Threading.Timer TimerHardWare;
+
+        private static UpdateVisitor updateVisitor;
+        public static void InitializeHardwareMonitor()
+        {
+            try
+            {
+                // 初始化硬件监控访问器
+                if (updateVisitor == null)
+                {
+                    updateVisitor = new UpdateVisitor();
+                }
+
+                // 初始化硬件监控对象
+                _computer?.Close();
+
+                // All these groups are enabled so that motherboard SuperIO fans, storage and
+                // memory sensors appear under Hardware. The network and controller groups are
+                // opened but never read by the callback.
+                _computer = new Computer
+                {
+                    IsCpuEnabled = true,
+                    IsGpuEnabled = true,
+                    IsMemoryEnabled = true,
+                    IsMotherboardEnabled = true,
+                    IsControllerEnabled = true,
+                    IsNetworkEnabled = true,
+                    IsStorageEnabled = true,
+                };
+                // 打开硬件监控
+                _computer.Open();
+
+
+            }
+            catch (Exception ex)
+            {
+                // On failure, monitoring is torn down and the model is reset, so the screen shows
+                // no stale values.
+                Dispose();
+                var libreModel = AppInstance.Instance.LibreModel;
+                libreModel?.Reset();
+                System.Windows.Forms.MessageBox.Show("打开硬件失败: " + ex.Message);
+            }
+        }
+
+        public static void Monitoring()
+        {
+            // The timer fires immediately and then every 1000 ms on a thread-pool thread. Calling
+            // this again replaces the field without disposing the earlier timer.
+            TimerHardWare = new System.Threading.Timer(TimerCallBack, null, 0, 1000);
+        }
+
+        public static void Dispose()
+        {
+            _computer?.Close();
+            TimerHardWare?.Dispose();
+        }
+
+        private static void TimerCallBack(object state)
+        {
+            // This creates a fresh visitor on each tick, so the cached updateVisitor is not used
+            // here. Every hardware item and its sub-hardware is refreshed before any sensor is
+            // read.
+            _computer?.Accept(new UpdateVisitor());
+
+            var libreModel = AppInstance.Instance.LibreModel;
+            if (libreModel == null)
+            {
+                return;
+            }
+            // Each hardware type writes its own fields on the shared model. With several CPUs or
+            // GPUs, the last one enumerated wins.
+            if (_computer?.Hardware.Count > 0)
+            {
+                foreach (var hardware in _computer.Hardware)
+                {
+                    switch (hardware.HardwareType)
+                    {
+                        case HardwareType.Cpu:
+                            libreModel.cpun = hardware.Name;
+                            HandleCPU(libreModel, hardware);
+                            break;
+                        case HardwareType.GpuNvidia:
+                        case HardwareType.GpuAmd:
+
+                            // The type is recorded so that the Intel branch can tell whether a
+                            // discrete GPU has claimed the display fields.
+                            libreModel.GPUHardWaraType = hardware.HardwareType;
+                            libreModel.gpun = hardware.Name;
+                            HandleGPU(libreModel, hardware);
+                            break;
+                        case HardwareType.GpuIntel:
+                            // An Intel GPU is shown only when GPUHardWaraType is already GpuIntel.
+                            // Once an Nvidia or AMD GPU has set the type, later Intel entries are
+                            // skipped on every tick.
+                            if (libreModel.GPUHardWaraType == HardwareType.GpuIntel)
+                            {
+                                libreModel.gpun = hardware.Name;
+                                HandleGPU(libreModel, hardware);
+                            }
+                            break;
+                        case HardwareType.Storage:
+                            HandleStorage(libreModel, hardware);
+                            break;
+                        case HardwareType.Memory:
+
+                            libreModel.mn = hardware.Name;
+                            HandleMemory(libreModel, hardware);
+                            break;
+                        case HardwareType.Motherboard:
+                            libreModel.mbn = hardware.Name;
+                            HandleMotherboard(libreModel, hardware);
+                            break;
+                    }
+                }
+            }
+        }
+        private static void HandleCPU(LibreModel model, IHardware hardware)
+        {
+            float cpuTemperature = 0f;
+            float cpuTemperature1 = 0f;
+            // Starts at -1 so that a package sensor reading exactly 0, or no package sensor at
+            // all, is treated as missing and the hottest other temperature sensor is used.
+            float cpuTemperature2 = -1f;
+            float cpuTemperature3 = 0f;
+            float load = 0f;
+            float cpuPower = 0f;
+            float cpuClock = 0f;
+            int cpuClockMidValue = 0;
+            float cpuClockSource1 = 0f;
+            float cpuClockSource2 = 0f;
+            foreach (var sensor in hardware.Sensors)
+            {
+                if (sensor.SensorType == SensorType.Temperature)
+                {
+                    if (sensor.Value.HasValue && sensor.Name == "CPU Package")
+                    {
+                        cpuTemperature2 = sensor.Value.Value;
+                    }
+                    else
+                    {
+                        // Skipping nulls keeps the maximum unaffected by sensors that have no
+                        // reading this tick.
+                        if (sensor.Value.HasValue && cpuTemperature1 < sensor.Value)
+                        {
+                            cpuTemperature1 = sensor.Value.Value;
+                        }
+                    }
+
+
+                }
+                else if (sensor.SensorType == SensorType.Load)
+                {
+                    if (sensor.Value.HasValue && sensor.Name == "CPU Total")
+                    {
+                        cpuTemperature3 = sensor.Value.Value;
+                    }
+                    else if (sensor.Value.HasValue)
+                    {
+                        load += sensor.Value.Value;
+                    }
+
+                }
+                else if (sensor.SensorType == SensorType.Power)
+                {
+                    if (sensor.Value.HasValue && sensor.Name == "CPU Package")
+                    {
+                        cpuClockSource1 = sensor.Value.Value;
+                    }
+                    else
+                    {
+                        if (sensor.Value.HasValue && cpuClockSource2 < sensor.Value)
+                        {
+                            cpuClockSource2 = sensor.Value.Value;
+                        }
+                    }
+                }
+                else if (sensor.SensorType == SensorType.Clock)
+                {
+                    if (sensor.Value.HasValue)
+                    {
+                        cpuClockMidValue += 1;
+                        cpuClock += sensor.Value.Value;
+                    }
+                }
+                else if (sensor.SensorType == SensorType.Voltage)
+                {
+                    if (sensor.Value.HasValue)
+                    {
+                        cpuPower += sensor.Value.Value;
+                    }
+
+                    if (sensor.Value.HasValue && cpuTemperature < sensor.Value)
+                    {
+                        cpuTemperature = sensor.Value.Value;
+                    }
+                }
+            }
+            // The divisor is the count of clock sensors that had a value, and it is reused for
+            // average voltage, load and clock. With no clock readings it is 0, and float division
+            // then gives NaN or infinity instead of throwing.
+            model.fcpuv = cpuPower / cpuClockMidValue;
+
+            if (cpuTemperature2 > 0)
+            {
+                model.fcput = cpuTemperature2;
+            }
+            else
+            {
+                model.fcput = cpuTemperature1;
+            }
+
+            if (cpuClockSource1 > 0)
+            {
+                model.fcpup = cpuClockSource1;
+            }
+            else
+            {
+                model.fcpup = cpuClockSource2;
+            }
+
+            if (cpuTemperature3 > 0)
+            {
+                model.fcpul = cpuTemperature3;
+            }
+            else
+            {
+                // This fallback is only used when there is no positive "CPU Total" load. It
+                // divides summed per-core loads by the clock-sensor count, so it is an average
+                // only when the two counts match. For example, loads 40+60 over 2 clocks gives 50.
+                model.fcpul = load / cpuClockMidValue;
+            }
+            if (cpuClock > 0)
+            {
+                // This is the mean of all valued clock sensors. For example, 4000+4200+100 over 3
+                // gives 2766.7, because any bus clock sensor is averaged in too. When no clock has
+                // a value, the previous fcpuc is kept.
+                model.fcpuc = cpuClock / cpuClockMidValue;
+            }
+        }
+
+        private static void HandleGPU(LibreModel model, IHardware hardware)
+        {
+            int loadCount = 0;
+            float temperature = 0f;
+            float temperature1 = 0f;
+            float load = 0f;
+            float load1 = 0f;
+            float cpuPower = 0f;
+            float clock = 0f;
+            float clock1 = 0f;
+            foreach (var sensor in hardware.Sensors)
+            {
+                if (sensor.SensorType == SensorType.Temperature)
+                {
+                    // loadCount counts temperature sensors and is never read afterwards.
+                    loadCount += 1;
+                    // Each named "GPU Core" reading is preferred when it is positive. Otherwise
+                    // the maximum across that sensor type is used, which is the same pattern
+                    // followed for load and clock.
+                    if (sensor.Value.HasValue && sensor.Name == "GPU Core")
+                    {
+                        temperature1 = sensor.Value.Value;
+                    }
+                    else
+                    {
+                        if (sensor.Value.HasValue && temperature < sensor.Value)
+                        {
+                            temperature = sensor.Value.Value;
+                        }
+                    }
+                }
+                else if (sensor.SensorType == SensorType.Load)
+                {
+                    if (sensor.Value.HasValue && sensor.Name == "GPU Core")
+                    {
+                        load1 = sensor.Value.Value;
+                    }
+                    if (sensor.Value.HasValue && load < sensor.Value)
+                    {
+                        load = sensor.Value.Value;
+                    }
+                }
+                else if (sensor.SensorType == SensorType.Power)
+                {
+                    if (sensor.Value.HasValue && cpuPower < sensor.Value)
+                    {
+                        cpuPower = sensor.Value.Value;
+                    }
+                }
+                else if (sensor.SensorType == SensorType.Clock)
+                {
+                    if (sensor.Value.HasValue && sensor.Name == "GPU Core")
+                    {
+                        clock1 = sensor.Value.Value;
+                    }
+                    if (sensor.Value.HasValue && clock < sensor.Value)
+                    {
+                        clock = sensor.Value.Value;
+                    }
+                }
+                else if (sensor.SensorType == SensorType.Fan)
+                {
+                    if (sensor.Value.HasValue)
+                    {
+                        // Every non-negative fan reading overwrites gpuf, so with several fans the
+                        // last one listed is shown.
+                        if (sensor.Value >= 0)
+                        {
+                            int fanPumpSpeed = (int)sensor.Value.Value;
+                            model.gpuf = fanPumpSpeed.ToString();
+                        }
+                    }
+
+                }
+            }
+            if (temperature1 > 0)
+            {
+                model.fgput = temperature1;
+            }
+            else
+            {
+                model.fgput = temperature;
+            }
+            if (load1 > 0)
+            {
+                model.fgpul = load1;
+            }
+            else
+            {
+                model.fgpul = load;
+            }
+            if (clock1 > 0)
+            {
+                model.fgpuc = clock1;
+            }
+            else
+            {
+                model.fgpuc = clock;
+            }
+            // The highest power sensor is taken rather than a named one.
+            model.fgpup = cpuPower;
+        }
+
+        private static void HandleStorage(LibreModel model, IHardware hardware)
+        {
+            float temperature = 0f;
+            float load = 0f;
+            foreach (var sensor in hardware.Sensors)
+            {
+                if (sensor.SensorType == SensorType.Temperature)
+                {
+                    if (sensor.Value.HasValue && temperature < sensor.Value)
+                    {
+                        temperature = sensor.Value.Value;
+                    }
+                }
+                else if (sensor.SensorType == SensorType.Load)
+                {
+                    if (sensor.Value.HasValue && load < sensor.Value)
+                    {
+                        load = sensor.Value.Value;
+                    }
+                }
+            }
+            var harderStorage = new LibreModel.HardStorage
+            {
+                Name = hardware.Name,
+                Load = load,
+                TempC = temperature
+            };
+
+            // Drives are matched by name, so each drive keeps one entry that is refreshed in
+            // place. Two drives with the same name would share one slot, and removed drives are
+            // never dropped.
+            var index = model.ListHardStorage.FindIndex(x => x.Name == hardware.Name);
+            if (index < 0)
+            {
+                model.ListHardStorage.Add(harderStorage);
+            }
+            else
+            {
+                model.ListHardStorage[index] = harderStorage;
+            }
+        }
+
+        private static void HandleMemory(LibreModel model, IHardware hardware)
+        {
+            foreach (var sensor in hardware.Sensors)
+            {
+                if (sensor.SensorType == SensorType.Load && sensor.Name == "Memory")
+                {
+                    if (sensor.Value.HasValue)
+                    {
+                        // F1 formatting gives one decimal, for example 42.37 becomes "42.1%"-style
+                        // text such as "42.4%". The text uses the current culture's decimal
+                        // separator.
+                        model.mm = $"{sensor.Value.Value:F1}%";
+                    }
+                }
+                else if (sensor.SensorType == SensorType.Load && sensor.Name == "Virtual Memory")
+                {
+                    if (sensor.Value.HasValue)
+                    {
+                        model.mvm = $"{sensor.Value.Value:F1}%";
+                    }
+                }
+                else if (sensor.SensorType == SensorType.Data && sensor.Name == "Memory Used")
+                {
+                    if (sensor.Value.HasValue)
+                    {
+                        model.mt = $"{sensor.Value.Value:F1}GB";
+                    }
+                }
+            }
+        }
+
+        private static void HandleMotherboard(LibreModel model, IHardware hardware)
+        {
+            int max = 0;
+            foreach (var subHardware in hardware.SubHardware)
+            {
+                if (subHardware.HardwareType == HardwareType.SuperIO)
+                {
+                    foreach (var sensor in subHardware.Sensors)
+                    {
+                        // Only SuperIO sensors whose names contain "Fan" count, and the highest
+                        // RPM is kept. Pump or other named headers are ignored.
+                        if (sensor.SensorType == SensorType.Fan && sensor.Name.Contains("Fan"))
+                        {
+                            if (sensor.Value.HasValue)
+                            {
+                                int temp = (int)sensor.Value.Value;
+                                if (temp > max)
+                                {
+                                    max = temp;
+                                }
+                            }
+                        }
+                    }
+                }
+            }
+            // max starts at 0, so mbf is always a number string and never empty or "-". As a
+            // result, the fallback below never replaces it.
+            model.mbf = max.ToString();
+
+
+
+            int cpuFanSpeed = GetCPUFanSpeedFromWMI();
+            if (string.IsNullOrEmpty(model.mbf) || model.mbf == "-")
+            {
+                model.mbf = cpuFanSpeed.ToString();
+            }
+        }
+
+        /// <summary>
+        /// This always returns 0.
+        /// </summary>
+        public static int GetCPUFanSpeedFromWMI()
+        {
+            return 0;
+        }
+    }
+}
