@@ -2,11 +2,11 @@ using System.ComponentModel;
 using SYLENIA.Forms.Home;
 using SYLENIA.Helpers;
 using SYLENIA.Helpers.Libre;
-using SYLENIA.Helpers.Logger.LogLevels;
-using SYLENIA.Properties;
 
 namespace SYLENIA.Forms
 {
+	using SYLENIA.Properties;
+
 	/// <summary>
 	/// Home screen: a column of device buttons on the left, each selecting one page of
 	/// HomeTabControl, plus the fan speed labels and the saved temperature unit.

@@ -6,11 +6,12 @@ using System.Security.Principal;
 using System.Threading;
 using System.Windows.Forms;
 using SYLENIA.Class;
-using SYLENIA.Properties;
 using Color = System.Drawing.Color;
 
 namespace SYLENIA.Forms
 {
+    using SYLENIA.Properties;
+
     public partial class Settings : UserControl, BaseUserControlInterface
     {
         public Settings()

@@ -4,7 +4,6 @@ using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Web;
-using static SYLENIA.Forms.LibreForm;
 
 namespace SYLENIA.Helpers.Libre
 {
@@ -66,6 +65,10 @@ namespace SYLENIA.Helpers.Libre
 
         public string BoardName = "-";
         public string BoardFan = "-";
+
+        public string mn = "-";
+        public string mvm = "-";
+        public string mt = "-";
 
         /// <summary>
         /// Only these four properties raise PropertyChanged. Writing their backing fields directly
