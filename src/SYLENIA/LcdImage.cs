@@ -156,14 +156,18 @@ namespace SYLENIA
 
             int width = temimg.Width;
 
-            int destLineBytes = width * 2;
-
-            // LockBits converts to RGB565 while copying out, so the source bitmap can use any
-            // pixel format.
-            var bitmapData = temimg.LockBits(new Rectangle(0, 0, width, height), ImageLockMode.ReadOnly, PixelFormat.Format16bppRgb565);
-            // Assumes the stride equals width * 2 (480 for 240 px) with no row padding. The copy
-            // must fit within LCD_BUF_LENGHT.
-            Marshal.Copy(bitmapData.Scan0, LcdBufByte, 0, height * destLineBytes);
+            // LockBits converts to 32-bit ARGB while copying out, so the source bitmap can use any
+            // pixel format. Each pixel is then packed to RGB565, 2 bytes little-endian; the packed
+            // pixels must fit within LCD_BUF_LENGHT.
+            var bitmapData = temimg.LockBits(new Rectangle(0, 0, width, height), ImageLockMode.ReadOnly, PixelFormat.Format32bppArgb);
+            int[] pixels = new int[width * height];
+            Marshal.Copy(bitmapData.Scan0, pixels, 0, pixels.Length);
+            for (int i = 0; i < pixels.Length; i++)
+            {
+                int rgb565 = (pixels[i] >> 8 & 0xF800) | (pixels[i] >> 5 & 0x07E0) | (pixels[i] >> 3 & 0x001F);
+                LcdBufByte[i * 2] = (byte)rgb565;
+                LcdBufByte[i * 2 + 1] = (byte)(rgb565 >> 8);
+            }
 
             temimg.UnlockBits(bitmapData);
             temimg.Dispose();
