@@ -142,7 +142,7 @@ namespace SYLENIA.Helpers.Libre
                             HandleMemory(libreModel, hardware);
                             break;
                         case HardwareType.Motherboard:
-                            libreModel.mbn = hardware.Name;
+                            libreModel.MotherboardName = hardware.Name;
                             HandleMotherboard(libreModel, hardware);
                             break;
                     }
@@ -233,43 +233,43 @@ namespace SYLENIA.Helpers.Libre
             // The divisor is the count of clock sensors that had a value, and it is reused for
             // average voltage, load and clock. With no clock readings it is 0, and float division
             // then gives NaN or infinity instead of throwing.
-            model.fcpuv = cpuPower / cpuClockMidValue;
+            model.CpuVoltageValue = cpuPower / cpuClockMidValue;
 
             if (cpuTemperature2 > 0)
             {
-                model.fcput = cpuTemperature2;
+                model.CpuTempValue = cpuTemperature2;
             }
             else
             {
-                model.fcput = cpuTemperature1;
+                model.CpuTempValue = cpuTemperature1;
             }
 
             if (cpuClockSource1 > 0)
             {
-                model.fcpup = cpuClockSource1;
+                model.CpuPowerValue = cpuClockSource1;
             }
             else
             {
-                model.fcpup = cpuClockSource2;
+                model.CpuPowerValue = cpuClockSource2;
             }
 
             if (cpuTemperature3 > 0)
             {
-                model.fcpul = cpuTemperature3;
+                model.CpuLoadValue = cpuTemperature3;
             }
             else
             {
                 // This fallback is only used when there is no positive "CPU Total" load. It
                 // divides summed per-core loads by the clock-sensor count, so it is an average
                 // only when the two counts match. For example, loads 40+60 over 2 clocks gives 50.
-                model.fcpul = load / cpuClockMidValue;
+                model.CpuLoadValue = load / cpuClockMidValue;
             }
             if (cpuClock > 0)
             {
                 // This is the mean of all valued clock sensors. For example, 4000+4200+100 over 3
                 // gives 2766.7, because any bus clock sensor is averaged in too. When no clock has
                 // a value, the previous fcpuc is kept.
-                model.fcpuc = cpuClock / cpuClockMidValue;
+                model.CpuClockValue = cpuClock / cpuClockMidValue;
             }
         }
 
@@ -342,7 +342,7 @@ namespace SYLENIA.Helpers.Libre
                         if (sensor.Value >= 0)
                         {
                             int fanPumpSpeed = (int)sensor.Value.Value;
-                            model.gpuf = fanPumpSpeed.ToString();
+                            model.GpuFan = fanPumpSpeed.ToString();
                         }
                     }
 
@@ -350,30 +350,30 @@ namespace SYLENIA.Helpers.Libre
             }
             if (temperature1 > 0)
             {
-                model.fgput = temperature1;
+                model.GpuTempValue = temperature1;
             }
             else
             {
-                model.fgput = temperature;
+                model.GpuTempValue = temperature;
             }
             if (load1 > 0)
             {
-                model.fgpul = load1;
+                model.GpuLoadValue = load1;
             }
             else
             {
-                model.fgpul = load;
+                model.GpuLoadValue = load;
             }
             if (clock1 > 0)
             {
-                model.fgpuc = clock1;
+                model.GpuClockValue = clock1;
             }
             else
             {
-                model.fgpuc = clock;
+                model.GpuClockValue = clock;
             }
             // The highest power sensor is taken rather than a named one.
-            model.fgpup = cpuPower;
+            model.GpuPowerValue = cpuPower;
         }
 
         private static void HandleStorage(LibreModel model, IHardware hardware)
@@ -429,7 +429,7 @@ namespace SYLENIA.Helpers.Libre
                         // F1 formatting gives one decimal, for example 42.37 becomes "42.1%"-style
                         // text such as "42.4%". The text uses the current culture's decimal
                         // separator.
-                        model.mm = $"{sensor.Value.Value:F1}%";
+                        model.Memory = $"{sensor.Value.Value:F1}%";
                     }
                 }
                 else if (sensor.SensorType == SensorType.Load && sensor.Name == "Virtual Memory")
@@ -476,14 +476,14 @@ namespace SYLENIA.Helpers.Libre
             }
             // max starts at 0, so mbf is always a number string and never empty or "-". As a
             // result, the fallback below never replaces it.
-            model.mbf = max.ToString();
+            model.BoardFan = max.ToString();
 
 
 
             int cpuFanSpeed = GetCPUFanSpeedFromWMI();
-            if (string.IsNullOrEmpty(model.mbf) || model.mbf == "-")
+            if (string.IsNullOrEmpty(model.BoardFan) || model.BoardFan == "-")
             {
-                model.mbf = cpuFanSpeed.ToString();
+                model.BoardFan = cpuFanSpeed.ToString();
             }
         }
 
