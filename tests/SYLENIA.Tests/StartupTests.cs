@@ -1,0 +1,58 @@
+using System.Linq;
+using System.Windows.Forms;
+using Microsoft.Win32;
+using SYLENIA.Class;
+using SYLENIA.Helpers.Libre;
+using Xunit;
+
+namespace SYLENIA.Tests
+{
+    public class StartupTests
+    {
+        [Fact]
+        public void LaunchFormJoinsTheThreePagesAndOpensOnScreenSetup()
+        {
+            using (Forms.Index index = Router.CreateLaunchForm())
+            {
+                index.Show();
+                Application.DoEvents();
+                var tabs = (TabControl)index.Controls.Find("IndexTabControl", true)[0];
+
+                Assert.Equal(new[] { "HomePage", "ScreenPage", "SettingsPage" }, tabs.TabPages.Cast<TabPage>().Select(t => t.Name));
+                Assert.IsType<Forms.HomePage>(tabs.TabPages[0].Controls[0]);
+                Assert.IsType<Forms.ScreenSetup>(tabs.TabPages[1].Controls[0]);
+                Assert.IsType<Forms.Settings>(tabs.TabPages[2].Controls[0]);
+                Assert.Equal(1, tabs.SelectedIndex);
+
+                ((Button)index.Controls.Find("Settings_Btn", true)[0]).PerformClick();
+                Assert.Equal(2, tabs.SelectedIndex);
+                ((Button)index.Controls.Find("Homepage_Btn", true)[0]).PerformClick();
+                Assert.Equal(0, tabs.SelectedIndex);
+            }
+            LibreHelper.Dispose();
+        }
+
+        [Fact]
+        public void AutoStartSetsTheRunValueThatTheSettingsCheckboxRemoves()
+        {
+            const string run = @"SOFTWARE\WOW6432Node\Microsoft\Windows\CurrentVersion\Run";
+            string appPath = Application.ExecutablePath;
+            string appName = appPath.Substring(appPath.LastIndexOf(@"\") + 1);
+
+            AutoStart.SetAutoStart(true);
+            using (RegistryKey key = Registry.LocalMachine.OpenSubKey(run))
+            {
+                Assert.Equal(appPath, key.GetValue(appName));
+            }
+
+            using (UserControl settings = Router.CreateSettingsUserControl())
+            {
+                ((CheckBox)settings.Controls.Find("checkBoxAutoStart", true)[0]).Checked = false;
+            }
+            using (RegistryKey key = Registry.LocalMachine.OpenSubKey(run))
+            {
+                Assert.Null(key.GetValue(appName));
+            }
+        }
+    }
+}

@@ -1,0 +1,69 @@
+using System;
+using System.Diagnostics;
+using System.IO;
+using System.Threading;
+using System.Windows.Forms;
+using Xunit;
+
+// The program keeps one AppInstance, one USB connection and one set of settings per process.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace SYLENIA.Tests
+{
+    internal static class TestSupport
+    {
+        /// <summary>
+        /// Pumps the message loop until the condition holds; fails after 10 seconds.
+        /// </summary>
+        public static void WaitFor(Func<bool> condition, string what)
+        {
+            var watch = Stopwatch.StartNew();
+            while (!condition())
+            {
+                Assert.True(watch.ElapsedMilliseconds < 10000, "timed out waiting for " + what);
+                Application.DoEvents();
+                Thread.Sleep(20);
+            }
+        }
+
+        public static string NewFolder()
+        {
+            string folder = Path.Combine(Path.GetTempPath(), "sylenia-tests-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(folder);
+            return folder;
+        }
+
+        private static string _panelFolder;
+
+        /// <summary>
+        /// Opens USB as Program.Main does, with the stand-in panel (stubs/lcd-panel, loaded
+        /// through LD_LIBRARY_PATH) writing into a fresh folder; returns that folder.
+        /// </summary>
+        public static string OpenPanel()
+        {
+            if (_panelFolder == null)
+            {
+                _panelFolder = NewFolder();
+                Environment.SetEnvironmentVariable("LCD_PANEL_DIR", _panelFolder);
+                LibUsb.Open();
+                WaitFor(() => LibUsb.LCDSetBrightDir(4, 0), "the panel to open");
+            }
+            return _panelFolder;
+        }
+
+        /// <summary>
+        /// Waits for a whole frame whose first pixel holds the given RGB565 bytes.
+        /// </summary>
+        public static byte[] WaitForFrame(string panel, byte low, byte high)
+        {
+            string path = Path.Combine(panel, "frame.rgb565");
+            byte[] frame = null;
+            WaitFor(() =>
+            {
+                frame = File.Exists(path) ? File.ReadAllBytes(path) : null;
+                return frame != null && frame[0] == low && frame[1] == high;
+            }, "a frame at the panel");
+            return frame;
+        }
+    }
+}
