@@ -69,13 +69,15 @@ namespace SYLENIA.Forms
 			// Sends the saved direction and the default background at once.
 			LcdImage.LcdDirection = Properties.Settings.Default.Direction;
 
-			foreach (RadioButton r in new[] { radioButton0, radioButton90, radioButton180, radioButton270 })
-			{
-				r.Checked = (int)r.Tag == Properties.Settings.Default.Direction;
-			}
+			// Info_RB is read before the rotation radios save the settings: Mono saves a default
+			// that was never read as empty.
 			if (InformationPanel.Controls[Properties.Settings.Default.Info_RB] is RadioButton saved)
 			{
 				saved.Checked = true;
+			}
+			foreach (RadioButton r in new[] { radioButton0, radioButton90, radioButton180, radioButton270 })
+			{
+				r.Checked = (int)r.Tag == Properties.Settings.Default.Direction;
 			}
 			RefreshLibrary();
 
