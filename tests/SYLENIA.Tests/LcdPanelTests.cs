@@ -23,10 +23,9 @@ namespace SYLENIA.Tests
             }
 
             var lcd = new LcdImage(null, null, null, Color.White, Color.White, Color.White);
-            lcd.BackGroundImage = PictureAnalysis.LoadImageFile(picture);
 
             // R 0x12 -> 00010, G 0x34 -> 001101, B 0x56 -> 01010: 0x11AA, sent low byte first.
-            byte[] frame = TestSupport.WaitForFrame(panel, 0xAA, 0x11);
+            byte[] frame = TestSupport.WaitForFrame(panel, 0xAA, 0x11, () => lcd.BackGroundImage = PictureAnalysis.LoadImageFile(picture));
             Assert.Equal(LcdImage.LCD_BUF_LENGHT, frame.Length);
             Assert.True(Enumerable.Range(0, 240 * 240).All(i => frame[i * 2] == 0xAA && frame[i * 2 + 1] == 0x11));
         }

@@ -59,9 +59,9 @@ namespace SYLENIA.Tests
             {
                 var library = (ListBox)form.Controls.Find("LibraryListBox", true)[0];
                 library.SelectedItem = Path.Combine("imgs", "blue.png");
-                ((Button)form.Controls.Find("button_Apply", true)[0]).PerformClick();
+                var apply = (Button)form.Controls.Find("button_Apply", true)[0];
 
-                TestSupport.WaitForFrame(panel, 0x1F, 0x00);
+                TestSupport.WaitForFrame(panel, 0x1F, 0x00, apply.PerformClick);
 
                 ((Button)form.Controls.Find("button_DEL", true)[0]).PerformClick();
                 Assert.False(File.Exists(Path.Combine(imgs, "blue.png")));

@@ -52,14 +52,17 @@ namespace SYLENIA.Tests
         }
 
         /// <summary>
-        /// Waits for a whole frame whose first pixel holds the given RGB565 bytes.
+        /// Draws until the panel holds a whole frame whose first pixel has the given RGB565 bytes:
+        /// LcdImage drops a frame drawn while another is still being sent.
         /// </summary>
-        public static byte[] WaitForFrame(string panel, byte low, byte high)
+        public static byte[] WaitForFrame(string panel, byte low, byte high, Action draw)
         {
             string path = Path.Combine(panel, "frame.rgb565");
             byte[] frame = null;
             WaitFor(() =>
             {
+                draw();
+                Thread.Sleep(100);
                 frame = File.Exists(path) ? File.ReadAllBytes(path) : null;
                 return frame != null && frame[0] == low && frame[1] == high;
             }, "a frame at the panel");
