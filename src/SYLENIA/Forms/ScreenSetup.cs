@@ -137,7 +137,7 @@ namespace SYLENIA.Forms
 		private void RotationRadioButton_CheckedChanged(object sender, EventArgs e)
 		{
 			RadioButton r = (RadioButton)sender;
-			if (!r.Checked || LcdImage == null)
+			if (!r.Checked)
 			{
 				return;
 			}
