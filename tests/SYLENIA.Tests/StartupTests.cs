@@ -1,3 +1,5 @@
+using System;
+using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using Microsoft.Win32;
@@ -53,6 +55,24 @@ namespace SYLENIA.Tests
             {
                 Assert.Null(key.GetValue(appName));
             }
+        }
+
+        [Fact]
+        public void CheckUpdateOpensTheSupportPageInANewEdgeWindow()
+        {
+            string log = Path.Combine(TestSupport.OpenPanel(), "browser.log");
+            Environment.SetEnvironmentVariable("ProgramFiles", Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../../../../stubs")));
+
+            using (var form = new Form())
+            using (UserControl settings = Router.CreateSettingsUserControl())
+            {
+                form.Controls.Add(settings);
+                form.Show();
+                ((Button)settings.Controls.Find("CheckUpdateButton", true)[0]).PerformClick();
+            }
+
+            TestSupport.WaitFor(() => File.Exists(log) && File.ReadAllText(log).EndsWith("\n"), "the browser stand-in");
+            Assert.Equal("--new-window https://www.vendor.example/en/products_detail.php?ProductID=204#tabs-Support", File.ReadAllLines(log).Last());
         }
     }
 }

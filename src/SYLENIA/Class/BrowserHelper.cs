@@ -10,9 +10,15 @@ namespace SYLENIA.Class
         /// </summary>
         public static string Verification()
         {
-            foreach (var folder in new[] { Environment.SpecialFolder.ProgramFilesX86, Environment.SpecialFolder.ProgramFiles })
+            // The folders Windows names in these variables; unset ones are skipped.
+            foreach (var variable in new[] { "ProgramFiles(x86)", "ProgramFiles" })
             {
-                string path = Path.Combine(Environment.GetFolderPath(folder), @"Microsoft\Edge\Application\msedge.exe");
+                string folder = Environment.GetEnvironmentVariable(variable);
+                if (string.IsNullOrEmpty(folder))
+                {
+                    continue;
+                }
+                string path = Path.Combine(folder, "Microsoft", "Edge", "Application", "msedge.exe");
                 if (File.Exists(path))
                 {
                     return path;
