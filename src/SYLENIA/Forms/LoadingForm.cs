@@ -83,7 +83,9 @@ namespace SYLENIA.Forms
                 // ticks would open more dialogs.
                 timer_Display.Stop();
                 MessageBox.Show("The program has been detected to be running. Please close the redundant programs or processes first!\n");
-                Application.Exit();
+                // Ends the process: Application.Exit would end only this loop, and Main would
+                // still run the launch form.
+                Environment.Exit(0);
             }
             return true;
         }
