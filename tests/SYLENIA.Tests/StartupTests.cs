@@ -1,6 +1,8 @@
 using System;
+using System.Drawing;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using Microsoft.Win32;
 using SYLENIA.Class;
@@ -30,6 +32,28 @@ namespace SYLENIA.Tests
                 Assert.Equal(2, tabs.SelectedIndex);
                 ((Button)index.Controls.Find("Homepage_Btn", true)[0]).PerformClick();
                 Assert.Equal(0, tabs.SelectedIndex);
+            }
+            LibreHelper.Dispose();
+        }
+
+        [Fact]
+        public void DraggingTheTopStripKeepsTheGrabbedPointUnderTheCursor()
+        {
+            using (Forms.Index index = Router.CreateLaunchForm())
+            {
+                index.Show();
+                index.Location = new Point(60, 50);
+                Application.DoEvents();
+                var strip = index.Controls.Find("IndexTopPanel", true)[0];
+                Point grab = strip.PointToClient(new Point(800, 60));
+
+                typeof(Control).GetMethod("OnMouseDown", BindingFlags.NonPublic | BindingFlags.Instance)
+                    .Invoke(strip, new object[] { new MouseEventArgs(MouseButtons.Left, 1, grab.X, grab.Y, 0) });
+                Cursor.Position = new Point(700, 110);
+                typeof(Control).GetMethod("OnMouseMove", BindingFlags.NonPublic | BindingFlags.Instance)
+                    .Invoke(strip, new object[] { new MouseEventArgs(MouseButtons.Left, 0, 0, 0, 0) });
+
+                Assert.Equal(new Point(-40, 100), index.Location);
             }
             LibreHelper.Dispose();
         }
