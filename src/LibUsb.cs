@@ -118,8 +118,8 @@ public static class LibUsb
         }
     }
     /// <summary>
-    /// Returns false without sending anything while the device is not open. The caller keeps its
-    /// pending flag set and retries on the next frame.
+    /// Returns false without sending anything while the device is not open, and false when the
+    /// send fails. The caller keeps its pending flag set and retries on the next frame.
     /// </summary>
     public static bool LCDSetBrightDir(int bright, int dir)
     {
@@ -156,7 +156,8 @@ public static class LibUsb
         buf[7] = cmd_CS_check(buf);
 
         Ctrl_Send(buf);
-        return true;
+        // Ctrl_Send clears Usb_Status when the transfer fails.
+        return Usb_Status;
     }
     /// <summary>
     /// Sends only whole 1024-byte blocks; a final partial block is dropped. LcdBufByte is 115,712
@@ -253,7 +254,7 @@ public static class LibUsb
 
                         Usb_Status = true;
                     }
-                    catch (NullReferenceException)
+                    catch (Exception)
                     {
                         Usb_Status = false;
                         usbDeviceCollection = null;

@@ -5,6 +5,8 @@
  * In the folder that LCD_PANEL_DIR names (default: the working folder) it appends each control
  * transfer as one line of hex bytes to control.log, and writes each whole frame (115,712 bytes
  * of bulk data after the 81 01 display command) to frame.rgb565.
+ * While a file named busy is in that folder, the panel is held by another program: opening it and
+ * control transfers fail with LIBUSB_ERROR_BUSY.
  */
 #include <stdio.h>
 #include <stdlib.h>
@@ -30,6 +32,15 @@ static FILE *open_panel_file(const char *name, const char *mode)
     return fopen(panel_path(path, sizeof path, name), mode);
 }
 
+static int busy(void)
+{
+    FILE *marker = open_panel_file("busy", "r");
+    if (marker == NULL)
+        return 0;
+    fclose(marker);
+    return 1;
+}
+
 int libusb_init(void **context) { *context = &context_token; return 0; }
 void libusb_set_debug(void *context, int level) { }
 void *libusb_ref_device(void *device) { return device; }
@@ -49,7 +60,13 @@ int libusb_get_device_descriptor(void *device, unsigned char *descriptor)
     return 0;
 }
 
-int libusb_open(void *device, void **handle) { *handle = &handle_token; return 0; }
+int libusb_open(void *device, void **handle)
+{
+    if (busy())
+        return -6;
+    *handle = &handle_token;
+    return 0;
+}
 int libusb_set_auto_detach_kernel_driver(void *handle, int enable) { return 0; }
 int libusb_claim_interface(void *handle, int interface_number) { return 0; }
 
@@ -57,6 +74,8 @@ int libusb_control_transfer(void *handle, unsigned char request_type, unsigned c
                             unsigned short value, unsigned short index, unsigned char *data,
                             unsigned short length, unsigned int timeout)
 {
+    if (busy())
+        return -6;
     FILE *log = open_panel_file("control.log", "a");
     if (log == NULL)
         return -1;

@@ -1,7 +1,9 @@
+using System;
 using System.Drawing;
 using System.Drawing.Imaging;
 using System.IO;
 using System.Linq;
+using System.Windows.Forms;
 using Xunit;
 
 namespace SYLENIA.Tests
@@ -41,6 +43,25 @@ namespace SYLENIA.Tests
             string[] log = File.ReadAllLines(Path.Combine(panel, "control.log"));
             Assert.Equal("81 04 02 00 00 00 00 78", log[log.Length - 2]);
             Assert.Equal("81 04 00 05 00 00 00 75", log[log.Length - 1]);
+        }
+
+        [Fact]
+        public void PanelHeldByAnotherProgramIsOpenedAgainOnceFree()
+        {
+            string panel = TestSupport.OpenPanel();
+            string busy = Path.Combine(panel, "busy");
+            File.WriteAllText(busy, "");
+
+            Assert.False(LibUsb.LCDSetBrightDir(8, 180));
+            // The polling timer fails to open the busy panel and says so from its own thread.
+            TestSupport.WaitFor(() => Application.OpenForms.Cast<Form>().Any(f => f.GetType().Name == "MessageBoxForm"), "the failed open's message");
+            File.Delete(busy);
+
+            TestSupport.WaitFor(() => LibUsb.LCDSetBrightDir(8, 180), "the panel to open again");
+            foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == "MessageBoxForm").ToList())
+            {
+                box.BeginInvoke(new Action(() => box.DialogResult = DialogResult.OK));
+            }
         }
     }
 }

@@ -44,6 +44,9 @@ namespace SYLENIA.Tests
             if (_panelFolder == null)
             {
                 _panelFolder = NewFolder();
+                // Mono makes one marshaling control for every WindowsFormsSynchronizationContext, on
+                // the first thread that uses the type: here the tests' own thread, not the USB timer's.
+                _ = WindowsFormsSynchronizationContext.AutoInstall;
                 Environment.SetEnvironmentVariable("LCD_PANEL_DIR", _panelFolder);
                 LibUsb.Open();
                 WaitFor(() => LibUsb.LCDSetBrightDir(4, 0), "the panel to open");
