@@ -1,8 +1,11 @@
 using System;
+using System.Collections.Generic;
+using System.Diagnostics;
 using System.Drawing;
 using System.IO;
 using System.Linq;
 using System.Reflection;
+using System.Threading;
 using System.Windows.Forms;
 using Microsoft.Win32;
 using SYLENIA.Class;
@@ -97,6 +100,49 @@ namespace SYLENIA.Tests
 
             TestSupport.WaitFor(() => File.Exists(log) && File.ReadAllText(log).EndsWith("\n"), "the browser stand-in");
             Assert.Equal("--new-window https://www.vendor.example/en/products_detail.php?ProductID=204#tabs-Support", File.ReadAllLines(log).Last());
+        }
+
+        [Fact]
+        public void FailedFirmwareStageEndsTheUpgradeWhileTheWindowKeepsPainting()
+        {
+            // A fastboot whose rootfs stage fails, first on PATH.
+            string folder = TestSupport.NewFolder();
+            string log = Path.Combine(folder, "fastboot.log");
+            string fastboot = Path.Combine(folder, "fastboot.exe");
+            File.WriteAllText(fastboot, $"#!/bin/sh\necho \"$1 $2\" >> \"{log}\"\n[ \"$2\" != rootfs ]\n");
+            Process.Start("chmod", $"+x \"{fastboot}\"").WaitForExit();
+            string path = Environment.GetEnvironmentVariable("PATH");
+            Environment.SetEnvironmentVariable("PATH", folder + Path.PathSeparator + path);
+
+            // As under Application.Run, awaits in a click handler come back on the UI thread.
+            SynchronizationContext context = SynchronizationContext.Current;
+            SynchronizationContext.SetSynchronizationContext(new WindowsFormsSynchronizationContext());
+            var answered = new HashSet<Form>();
+            using (var answer = new System.Windows.Forms.Timer { Interval = 50 })
+            using (var form = new Form())
+            using (UserControl settings = Router.CreateSettingsUserControl())
+            {
+                answer.Tick += (sender, e) =>
+                {
+                    foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == "MessageBoxForm" && answered.Add(f)).ToList())
+                    {
+                        box.DialogResult = DialogResult.OK;
+                    }
+                };
+                answer.Start();
+                form.Controls.Add(settings);
+                form.Show();
+                var upgrade = (Button)settings.Controls.Find("button_UpdateFir", true)[0];
+
+                upgrade.PerformClick();
+                Assert.False(File.Exists(log), "the click waits for fastboot instead of returning to the message loop");
+                TestSupport.WaitFor(() => upgrade.Enabled, "the upgrade to end");
+            }
+            Environment.SetEnvironmentVariable("PATH", path);
+            SynchronizationContext.SetSynchronizationContext(context);
+
+            Assert.Equal(new[] { "flash boot", "flash rootfs" }, File.ReadAllLines(log));
+            Assert.Single(answered);
         }
     }
 }

@@ -4,6 +4,7 @@ using System.Diagnostics;
 using System.Drawing;
 using System.Security.Principal;
 using System.Threading;
+using System.Threading.Tasks;
 using System.Windows.Forms;
 using SYLENIA.Class;
 using Color = System.Drawing.Color;
@@ -131,6 +132,7 @@ namespace SYLENIA.Forms
                 // leaves the registry untouched.
                 key?.DeleteValue(appName, false);
             }
+            key?.Close();
         }
 
         private void button_UpdateSof_Click(object sender, EventArgs e)
@@ -139,7 +141,10 @@ namespace SYLENIA.Forms
             
             if (string.IsNullOrEmpty(BrowserHelper.Verification()))
             {
-                Process.Start(url);
+                if (!string.IsNullOrWhiteSpace(url))
+                {
+                    Process.Start(url);
+                }
                 Process.Start("https://www.microsoft.com/zh-cn/edge?form=MA13FJ");
             }
             else
@@ -283,7 +288,7 @@ namespace SYLENIA.Forms
             }
         }
 
-        private void button_UpdateFir_Click(object sender, EventArgs e)
+        private async void button_UpdateFir_Click(object sender, EventArgs e)
         {
             DialogResult result;
             // The button text comes from the localized resources; "UpdateFir" selects English
@@ -302,14 +307,17 @@ namespace SYLENIA.Forms
             //Whether to confirm the firmware upgrade
             if (result == DialogResult.OK)
             {
+                // Kept off until the upgrade ends, so a second click cannot start a second upgrade
+                // while the window stays responsive.
+                button_UpdateFir.Enabled = false;
                 Label_Tips.Visible = true;
                 progressBars.Visible = true;
                 //LCD update command
                 LibUsb.LCD_Updata_CMD();
                 // Progress advances in fixed steps (1, 10, 30, 50, 70, 90, 100) after each stage,
-                // not from fastboot output.
+                // not from fastboot output. The waits are awaited, so the window keeps painting.
                 progressBars.Value = 1;
-                Thread.Sleep(3000);
+                await Task.Delay(3000);
                 var processBoot = new Process();
                 var processRootfs = new Process();
                 var processAeolus = new Process();
@@ -326,46 +334,46 @@ namespace SYLENIA.Forms
                 // visible.
                 processBoot.StartInfo.UseShellExecute = false;
                 processBoot.Start();
-                processBoot.WaitForExit();
+                await Task.Run(() => processBoot.WaitForExit());
                 progressBars.Value = 10;
 
                 //Burning rootfs
-                if (processBoot.ExitCode >= 0)
+                if (processBoot.ExitCode == 0)
                 {
-                    // Each fastboot stage starts only after the previous process has exited,
-                    // keeping the order boot, rootfs, aeolus, erase env, reboot.
+                    // Each fastboot stage starts only after the previous process has exited
+                    // with 0, keeping the order boot, rootfs, aeolus, erase env, reboot.
                     var startRootfsInfo = new ProcessStartInfo("fastboot.exe", "flash rootfs .\\HardwareFirmware\\Firmware\\rootfs.ext4");
                     processRootfs.StartInfo = startRootfsInfo;
                     processRootfs.StartInfo.CreateNoWindow = false;
                     processRootfs.StartInfo.UseShellExecute = false;
                     processRootfs.Start();
-                    processRootfs.WaitForExit();
+                    await Task.Run(() => processRootfs.WaitForExit());
                     progressBars.Value = 30;
 
                     //burn aeolus
-                    if (processRootfs.ExitCode >= 0)
+                    if (processRootfs.ExitCode == 0)
                     {
                         var startAeolusInfo = new ProcessStartInfo("fastboot.exe", "flash aeolus .\\HardwareFirmware\\Firmware\\aeolus.ext4");
                         processAeolus.StartInfo = startAeolusInfo;
                         processAeolus.StartInfo.CreateNoWindow = false;
                         processAeolus.StartInfo.UseShellExecute = false;
                         processAeolus.Start();
-                        processAeolus.WaitForExit();
+                        await Task.Run(() => processAeolus.WaitForExit());
                         progressBars.Value = 50;
 
                         //erase env
-                        if (processAeolus.ExitCode >= 0)
+                        if (processAeolus.ExitCode == 0)
                         {
                             var startEnvInfo = new ProcessStartInfo("fastboot.exe", "erase env");
                             processEnv.StartInfo = startEnvInfo;
                             processEnv.StartInfo.CreateNoWindow = false;
                             processEnv.StartInfo.UseShellExecute = false;
                             processEnv.Start();
-                            processEnv.WaitForExit();
+                            await Task.Run(() => processEnv.WaitForExit());
                             progressBars.Value = 70;
 
                             //reboot
-                            if (processEnv.ExitCode >= 0)
+                            if (processEnv.ExitCode == 0)
                             {
                                 var startRebootInfo = new ProcessStartInfo("fastboot.exe", "reboot");
                                 processReboot.StartInfo = startRebootInfo;
@@ -373,7 +381,7 @@ namespace SYLENIA.Forms
                                 processReboot.StartInfo.UseShellExecute = false;
                                 processReboot.Start();
                                 progressBars.Value = 90;
-                                Thread.Sleep(1000);
+                                await Task.Delay(1000);
                                 // The first reboot is started without waiting, and a second reboot
                                 // follows one second later.
                                 var startRebooootInfo = new ProcessStartInfo("fastboot.exe", "reboot");
@@ -384,25 +392,28 @@ namespace SYLENIA.Forms
                                 progressBars.Value = 100;
                                 progressBars.Visible = false;
                                 Label_Tips.Visible = false;
+
+                                // Only the second reboot is waited on, and only its exit code 0
+                                // brings up the success message; the progress bar and tip label
+                                // are already hidden by then. A failed stage ends the upgrade
+                                // above, with no reboot started and no message.
+                                await Task.Run(() => processRebooot.WaitForExit());
+                                if (processRebooot.ExitCode == 0)
+                                {
+                                    if (button_UpdateFir.Text == "UpdateFir")
+                                    {
+                                        MessageBox.Show("Hardware upgrade succeeded");
+                                    }
+                                    else
+                                    {
+                                        MessageBox.Show("硬件升级成功");
+                                    }
+                                }
                             }
                         }
                     }
                 }
-
-                // Only the second reboot is waited on, and only its exit code 0 brings up the
-                // success message; the progress bar and tip label are already hidden by then.
-                processRebooot.WaitForExit();
-                if (processRebooot.ExitCode == 0)
-                {
-                    if (button_UpdateFir.Text == "UpdateFir")
-                    {
-                        MessageBox.Show("Hardware upgrade succeeded");
-                    }
-                    else
-                    {
-                        MessageBox.Show("硬件升级成功");
-                    }
-                }
+                button_UpdateFir.Enabled = true;
             }
         }
     }
