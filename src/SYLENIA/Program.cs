@@ -12,8 +12,8 @@ namespace SYLENIA
         [STAThread]
         static void Main(string[] args)
         {
-            // Settings are reset before the elevation check, so the reset also runs in the process
-            // that only relaunches itself.
+            // First-start settings are applied before the elevation check, so they may be applied
+            // by the process that only relaunches itself.
             InitSettings();
             Application.EnableVisualStyles();
             Application.SetCompatibleTextRenderingDefault(false);
@@ -60,13 +60,15 @@ namespace SYLENIA
         {
             var flagPath = Path.Combine(Application.UserAppDataPath, "myapp.flag");
 
-            // When the flag file exists, the radio-button choice and the 90-degree direction are
-            // forced and saved on every start.
-            if (File.Exists(flagPath))
+            // On the first start the flag file is missing: the radio-button choice and the
+            // 90-degree direction are set and saved, and the flag is made so that later starts
+            // keep the user's choices.
+            if (!File.Exists(flagPath))
             {
                 Properties.Settings.Default.Info_RB = "radioButton_None";
                 Properties.Settings.Default.Direction = 90;
                 Properties.Settings.Default.Save();
+                File.Create(flagPath).Dispose();
             }
         }
     }

@@ -144,5 +144,23 @@ namespace SYLENIA.Tests
             Assert.Equal(new[] { "flash boot", "flash rootfs" }, File.ReadAllLines(log));
             Assert.Single(answered);
         }
+
+        [Fact]
+        public void FirstStartSetsTheDefaultsOnceAndLaterStartsKeepTheChoices()
+        {
+            string flag = Path.Combine(Application.UserAppDataPath, "myapp.flag");
+            MethodInfo initSettings = typeof(Router).Assembly.GetType("SYLENIA.Program").GetMethod("InitSettings", BindingFlags.NonPublic | BindingFlags.Static);
+            File.Delete(flag);
+            Properties.Settings.Default.Direction = 180;
+
+            initSettings.Invoke(null, null);
+            Assert.Equal(90, Properties.Settings.Default.Direction);
+            Assert.True(File.Exists(flag));
+
+            Properties.Settings.Default.Direction = 270;
+            initSettings.Invoke(null, null);
+            Assert.Equal(270, Properties.Settings.Default.Direction);
+            Properties.Settings.Default.Direction = 0;
+        }
     }
 }
