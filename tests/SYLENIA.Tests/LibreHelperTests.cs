@@ -54,16 +54,22 @@ namespace SYLENIA.Tests
         }
 
         [Fact]
-        public void CpuWithoutPackageSensorShowsItsHottestSensor()
+        public void CpuWithoutPackageSensorShowsItsHottestSensorAndCoreClockAndVoltageMeans()
         {
             LibreModel model = Monitor(
                 "Cpu, Other CPU, Temperature, CPU Core #1, 61\n" +
                 "Cpu, Other CPU, Temperature, CPU Core #2, 70\n" +
-                "Cpu, Other CPU, Temperature, CPU Core #3,\n",
+                "Cpu, Other CPU, Temperature, CPU Core #3,\n" +
+                "Cpu, Other CPU, Clock, Bus Speed, 100\n" +
+                "Cpu, Other CPU, Clock, CPU Core #1, 4000\n" +
+                "Cpu, Other CPU, Clock, CPU Core #2, 4200\n" +
+                "Cpu, Other CPU, Voltage, CPU Core, 1.25\n",
                 m => m.cpun == "Other CPU");
             LibreHelper.Dispose();
 
             Assert.Equal(70, model.CpuTempValue);
+            Assert.Equal(4100, model.CpuClockValue);
+            Assert.Equal(1.25f, model.CpuVoltageValue);
         }
     }
 }

@@ -161,6 +161,8 @@ namespace SYLENIA.Helpers.Libre
             float cpuPower = 0f;
             float cpuClock = 0f;
             int cpuClockMidValue = 0;
+            int cpuLoadCount = 0;
+            int cpuVoltageCount = 0;
             float cpuClockSource1 = 0f;
             float cpuClockSource2 = 0f;
             foreach (var sensor in hardware.Sensors)
@@ -191,6 +193,7 @@ namespace SYLENIA.Helpers.Libre
                     }
                     else if (sensor.Value.HasValue)
                     {
+                        cpuLoadCount += 1;
                         load += sensor.Value.Value;
                     }
 
@@ -211,7 +214,8 @@ namespace SYLENIA.Helpers.Libre
                 }
                 else if (sensor.SensorType == SensorType.Clock)
                 {
-                    if (sensor.Value.HasValue)
+                    // The bus clock is not a core clock, so it stays out of the mean.
+                    if (sensor.Value.HasValue && sensor.Name != "Bus Speed")
                     {
                         cpuClockMidValue += 1;
                         cpuClock += sensor.Value.Value;
@@ -221,6 +225,7 @@ namespace SYLENIA.Helpers.Libre
                 {
                     if (sensor.Value.HasValue)
                     {
+                        cpuVoltageCount += 1;
                         cpuPower += sensor.Value.Value;
                     }
 
@@ -230,10 +235,12 @@ namespace SYLENIA.Helpers.Libre
                     }
                 }
             }
-            // The divisor is the count of clock sensors that had a value, and it is reused for
-            // average voltage, load and clock. With no clock readings it is 0, and float division
-            // then gives NaN or infinity instead of throwing.
-            model.CpuVoltageValue = cpuPower / cpuClockMidValue;
+            // The mean of the voltage sensors that had a value; with none, the previous value is
+            // kept.
+            if (cpuVoltageCount > 0)
+            {
+                model.CpuVoltageValue = cpuPower / cpuVoltageCount;
+            }
 
             if (cpuTemperature2 > 0)
             {
@@ -257,18 +264,16 @@ namespace SYLENIA.Helpers.Libre
             {
                 model.CpuLoadValue = cpuTemperature3;
             }
-            else
+            else if (cpuLoadCount > 0)
             {
                 // This fallback is only used when there is no positive "CPU Total" load. It
-                // divides summed per-core loads by the clock-sensor count, so it is an average
-                // only when the two counts match. For example, loads 40+60 over 2 clocks gives 50.
-                model.CpuLoadValue = load / cpuClockMidValue;
+                // averages the other load sensors that had a value: 40+60 gives 50.
+                model.CpuLoadValue = load / cpuLoadCount;
             }
             if (cpuClock > 0)
             {
-                // This is the mean of all valued clock sensors. For example, 4000+4200+100 over 3
-                // gives 2766.7, because any bus clock sensor is averaged in too. When no clock has
-                // a value, the previous fcpuc is kept.
+                // This is the mean of the valued core clock sensors: 4000+4200 gives 4100, with a
+                // bus clock of 100 left out. When no clock has a value, the previous value is kept.
                 model.CpuClockValue = cpuClock / cpuClockMidValue;
             }
         }
