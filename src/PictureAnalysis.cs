@@ -65,18 +65,20 @@ public static class PictureAnalysis
     {
         try
         {
-            // Reading the image advances img. The GIF branch reads the same stream again from its
-            // current position.
+            // Reading the image advances img, so the GIF branch reads it again from the start.
             using (MagickImage image = new MagickImage(img))
             {
+                var resized = new MemoryStream();
                 if (image.Format != MagickFormat.Gif)
                 {
                     // Resize as a non-animated jpeg / png etc.
                     image.Resize(outWidth, outtHeight);
+                    image.Write(resized);
                 }
                 else
                 {
                     // Resize as an animated gif
+                    img.Position = 0;
                     using (MagickImageCollection imageCollection = new MagickImageCollection(img, MagickFormat.Gif))
                     {
                         imageCollection.Coalesce();
@@ -85,12 +87,12 @@ public static class PictureAnalysis
                         {
                             item.Resize(outWidth, outtHeight);
                         }
-                        imageCollection.Write(img);
+                        imageCollection.Write(resized);
                     }
                 }
-                // Returns the same stream that was passed in, not a new one. In the non-GIF
-                // branch, the resized image is never written into it.
-                return img;
+                // Returns a new stream holding the resized image, at its start; img is unchanged.
+                resized.Position = 0;
+                return resized;
             }
         }
         catch (Exception ex)
@@ -159,7 +161,7 @@ public static class PictureAnalysis
     {
         // FileMode.Open throws if the file does not exist. The file is read into memory so it is
         // not kept locked while the Image exists.
-        System.IO.FileStream fs_img = new System.IO.FileStream(path, System.IO.FileMode.Open);
+        System.IO.FileStream fs_img = new System.IO.FileStream(path, System.IO.FileMode.Open, System.IO.FileAccess.Read);
         //读取文件的byte[] 
         byte[] bytes = new byte[fs_img.Length];
 

@@ -46,6 +46,7 @@ namespace ImageMagick
         [DllImport(Lib)] public static extern int MagickResizeImage(IntPtr wand, UIntPtr columns, UIntPtr rows, int filter, double blur);
         [DllImport(Lib)] public static extern int MagickWriteImage(IntPtr wand, string path);
         [DllImport(Lib)] public static extern int MagickWriteImages(IntPtr wand, string path, int adjoin);
+        [DllImport(Lib)] public static extern IntPtr MagickGetImageBlob(IntPtr wand, out UIntPtr length);
         [DllImport(Lib)] public static extern IntPtr MagickGetImagesBlob(IntPtr wand, out UIntPtr length);
         [DllImport(Lib)] public static extern IntPtr MagickGetException(IntPtr wand, out int severity);
 
@@ -70,6 +71,21 @@ namespace ImageMagick
             string value = Marshal.PtrToStringAnsi(text);
             MagickRelinquishMemory(text);
             return value;
+        }
+
+        /// <summary>
+        /// Copies a blob that ImageMagick made into the stream, then frees it.
+        /// </summary>
+        public static void WriteBlob(IntPtr wand, IntPtr blob, UIntPtr length, Stream stream)
+        {
+            if (blob == IntPtr.Zero)
+            {
+                Check(wand, 0);
+            }
+            byte[] bytes = new byte[(long)length];
+            Marshal.Copy(blob, bytes, 0, bytes.Length);
+            MagickRelinquishMemory(blob);
+            stream.Write(bytes, 0, bytes.Length);
         }
 
         public static void ReadBlob(IntPtr wand, Stream stream)
@@ -144,6 +160,11 @@ namespace ImageMagick
             Wand.Check(_wand, Wand.MagickWriteImage(_wand, fileName));
         }
 
+        public void Write(Stream stream)
+        {
+            Wand.WriteBlob(_wand, Wand.MagickGetImageBlob(_wand, out UIntPtr length), length, stream);
+        }
+
         public void Dispose()
         {
             if (_index < 0 && _wand != IntPtr.Zero)
@@ -207,15 +228,7 @@ namespace ImageMagick
         public void Write(Stream stream)
         {
             Wand.MagickResetIterator(_wand);
-            IntPtr blob = Wand.MagickGetImagesBlob(_wand, out UIntPtr length);
-            if (blob == IntPtr.Zero)
-            {
-                Wand.Check(_wand, 0);
-            }
-            byte[] bytes = new byte[(long)length];
-            Marshal.Copy(blob, bytes, 0, bytes.Length);
-            Wand.MagickRelinquishMemory(blob);
-            stream.Write(bytes, 0, bytes.Length);
+            Wand.WriteBlob(_wand, Wand.MagickGetImagesBlob(_wand, out UIntPtr length), length, stream);
         }
 
         public void Dispose()

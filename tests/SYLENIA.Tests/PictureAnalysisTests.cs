@@ -28,16 +28,22 @@ namespace SYLENIA.Tests
             }
         }
 
-        [Fact]
-        public void AnimatedGifKeepsEveryFrame()
+        private static string TwoFrameGif(string folder)
         {
-            string folder = TestSupport.NewFolder();
             string source = Path.Combine(folder, "two.gif");
-            string resized = Path.Combine(folder, "resized.gif");
             using (Process convert = Process.Start("convert", $"-size 300x150 xc:red xc:blue -loop 0 \"{source}\""))
             {
                 convert.WaitForExit();
             }
+            return source;
+        }
+
+        [Fact]
+        public void AnimatedGifKeepsEveryFrame()
+        {
+            string folder = TestSupport.NewFolder();
+            string source = TwoFrameGif(folder);
+            string resized = Path.Combine(folder, "resized.gif");
 
             Assert.True(PictureAnalysis.ResizeImage(resized, source, 240, 240));
 
@@ -45,6 +51,27 @@ namespace SYLENIA.Tests
             {
                 Assert.Equal(new Size(240, 120), image.Size);
                 Assert.Equal(2, image.GetFrameCount(FrameDimension.Time));
+            }
+        }
+
+        [Fact]
+        public void StreamIsResizedIntoTheReturnedStream()
+        {
+            string folder = TestSupport.NewFolder();
+            string still = Path.Combine(folder, "wide.png");
+            using (var bitmap = new Bitmap(480, 240))
+            {
+                bitmap.Save(still, ImageFormat.Png);
+            }
+
+            foreach (string source in new[] { still, TwoFrameGif(folder) })
+            {
+                using (Stream resized = PictureAnalysis.ResizeImage(PictureAnalysis.GetImageAsMemStream(source), 240, 240))
+                using (Image image = Image.FromStream(resized))
+                {
+                    Assert.Equal(new Size(240, 120), image.Size);
+                    Assert.Equal(source == still ? 1 : 2, image.GetFrameCount(new FrameDimension(image.FrameDimensionsList[0])));
+                }
             }
         }
     }
