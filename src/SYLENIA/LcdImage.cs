@@ -102,7 +102,10 @@ namespace SYLENIA
                 valueSize = g.MeasureString(_Value, _ValueFont);
                 X = (image.Width / 2 - valueSize.Width / 2);
                 Y = (image.Height / 2 - valueSize.Height / 2);
-                g.DrawString(_Value, _ValueFont, new SolidBrush(_ValueColor), X, Y);
+                using (var valueBrush = new SolidBrush(_ValueColor))
+                {
+                    g.DrawString(_Value, _ValueFont, valueBrush, X, Y);
+                }
             }
             else
             {
@@ -121,7 +124,10 @@ namespace SYLENIA
                 // The title sits directly above the value line, so it depends on Y computed in the
                 // value block.
                 titleY = Y - titleSize.Height;
-                g.DrawString(_Title, _TitleFont, new SolidBrush(_TitleColor), X, titleY);
+                using (var titleBrush = new SolidBrush(_TitleColor))
+                {
+                    g.DrawString(_Title, _TitleFont, titleBrush, X, titleY);
+                }
             }
             #endregion
 
@@ -134,7 +140,10 @@ namespace SYLENIA
                 // The unit line sits directly below the value line, offset by the value's measured
                 // height.
                 Y = Y + valueSize.Height;
-                g.DrawString(_Unit, _UnitFont, new SolidBrush(_UnitColor), X, Y);
+                using (var unitBrush = new SolidBrush(_UnitColor))
+                {
+                    g.DrawString(_Unit, _UnitFont, unitBrush, X, Y);
+                }
             }
             #endregion
 

@@ -96,6 +96,9 @@ namespace SYLENIA.Forms
 			// also returns at once in that case.
 			if (lm != null) lm.PropertyChanged += LibreModel_PropertyChanged;
 			LibreModel_PropertyChanged(null, null);
+
+			// The shared model outlives this page, so the handler is removed when the page goes.
+			if (lm != null) Disposed += (s, args) => lm.PropertyChanged -= LibreModel_PropertyChanged;
 		}
 
 		private void HDDButtonCheck(object? sender, EventArgs? e)
