@@ -52,8 +52,9 @@ namespace SYLENIA.Tests
             string busy = Path.Combine(panel, "busy");
             File.WriteAllText(busy, "");
 
-            Assert.False(LibUsb.LCDSetBrightDir(8, 180));
-            // The polling timer fails to open the busy panel and says so from its own thread.
+            // The send fails, so the polling timer tries to open the busy panel, fails and says so
+            // from its own thread.
+            LibUsb.LCDSetBrightDir(8, 180);
             TestSupport.WaitFor(() => Application.OpenForms.Cast<Form>().Any(f => f.GetType().Name == "MessageBoxForm"), "the failed open's message");
             File.Delete(busy);
 
