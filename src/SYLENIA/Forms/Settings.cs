@@ -3,7 +3,6 @@ using System.Configuration;
 using System.Diagnostics;
 using System.Drawing;
 using System.Security.Principal;
-using System.Threading;
 using System.Threading.Tasks;
 using System.Windows.Forms;
 using SYLENIA.Class;
