@@ -55,11 +55,11 @@ namespace SYLENIA.Tests
             // The send fails, so the polling timer tries to open the busy panel, fails and says so
             // from its own thread.
             LibUsb.LCDSetBrightDir(8, 180);
-            TestSupport.WaitFor(() => Application.OpenForms.Cast<Form>().Any(f => f.GetType().Name == "MessageBoxForm"), "the failed open's message");
+            TestSupport.WaitFor(() => TestSupport.MessageBoxes().Any(), "the failed open's message");
             File.Delete(busy);
 
             TestSupport.WaitFor(() => LibUsb.LCDSetBrightDir(8, 180), "the panel to open again");
-            foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == "MessageBoxForm").ToList())
+            foreach (Form box in TestSupport.MessageBoxes())
             {
                 box.BeginInvoke(new Action(() => box.DialogResult = DialogResult.OK));
             }

@@ -124,7 +124,7 @@ namespace SYLENIA.Tests
             {
                 answer.Tick += (sender, e) =>
                 {
-                    foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == "MessageBoxForm" && answered.Add(f)).ToList())
+                    foreach (Form box in TestSupport.MessageBoxes().Where(answered.Add))
                     {
                         box.DialogResult = DialogResult.OK;
                     }

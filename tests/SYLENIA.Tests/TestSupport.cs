@@ -1,6 +1,7 @@
 using System;
 using System.Diagnostics;
 using System.IO;
+using System.Linq;
 using System.Threading;
 using System.Windows.Forms;
 using Xunit;
@@ -24,6 +25,14 @@ namespace SYLENIA.Tests
                 Application.DoEvents();
                 Thread.Sleep(20);
             }
+        }
+
+        /// <summary>
+        /// The message boxes open now, on any thread.
+        /// </summary>
+        public static Form[] MessageBoxes()
+        {
+            return Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == "MessageBoxForm").ToArray();
         }
 
         public static string NewFolder()
