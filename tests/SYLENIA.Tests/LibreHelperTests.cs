@@ -44,7 +44,7 @@ namespace SYLENIA.Tests
             LibreHelper.Dispose();
 
             Assert.Equal(50, model.CpuTempValue);
-            Assert.Equal("Test RTX", model.gpun);
+            Assert.Equal("Test RTX", model.GpuName);
             Assert.Equal(61, model.GpuTempValue);
             Assert.Equal("1450", model.GpuFan);
             Assert.Equal(new[] { "Drive A", "Drive B" }, model.ListHardStorage.Select(d => d.Name));
@@ -64,7 +64,7 @@ namespace SYLENIA.Tests
                 "Cpu, Other CPU, Clock, CPU Core #1, 4000\n" +
                 "Cpu, Other CPU, Clock, CPU Core #2, 4200\n" +
                 "Cpu, Other CPU, Voltage, CPU Core, 1.25\n",
-                m => m.cpun == "Other CPU");
+                m => m.CpuName == "Other CPU");
             LibreHelper.Dispose();
 
             Assert.Equal(70, model.CpuTempValue);

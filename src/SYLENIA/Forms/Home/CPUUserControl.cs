@@ -19,7 +19,7 @@ namespace SYLENIA.Forms.Home
 
 		protected override void RefreshValues(LibreModel lm)
 		{
-			NameLabel.Text = lm.cpun;
+			NameLabel.Text = lm.CpuName;
 			ValueLabels[0].Text = Temperature(lm.CpuTempValue);
 			ValueLabels[1].Text = $"{lm.CpuLoadValue:F0}%";
 			ValueLabels[2].Text = $"{lm.CpuPowerValue:F1}W";

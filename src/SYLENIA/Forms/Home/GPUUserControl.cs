@@ -19,7 +19,7 @@ namespace SYLENIA.Forms.Home
 
 		protected override void RefreshValues(LibreModel lm)
 		{
-			NameLabel.Text = lm.gpun;
+			NameLabel.Text = lm.GpuName;
 			ValueLabels[0].Text = Temperature(lm.GpuTempValue);
 			ValueLabels[1].Text = $"{lm.GpuLoadValue:F0}%";
 			ValueLabels[2].Text = $"{lm.GpuPowerValue:F1}W";

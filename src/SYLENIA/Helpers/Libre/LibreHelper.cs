@@ -111,7 +111,7 @@ namespace SYLENIA.Helpers.Libre
                     switch (hardware.HardwareType)
                     {
                         case HardwareType.Cpu:
-                            libreModel.cpun = hardware.Name;
+                            libreModel.CpuName = hardware.Name;
                             HandleCPU(libreModel, hardware);
                             break;
                         case HardwareType.GpuNvidia:
@@ -119,17 +119,17 @@ namespace SYLENIA.Helpers.Libre
 
                             // The type is recorded so that the Intel branch can tell whether a
                             // discrete GPU has claimed the display fields.
-                            libreModel.GPUHardWaraType = hardware.HardwareType;
-                            libreModel.gpun = hardware.Name;
+                            libreModel.GPUHardwareType = hardware.HardwareType;
+                            libreModel.GpuName = hardware.Name;
                             HandleGPU(libreModel, hardware);
                             break;
                         case HardwareType.GpuIntel:
-                            // An Intel GPU is shown only when GPUHardWaraType is already GpuIntel.
+                            // An Intel GPU is shown only when GPUHardwareType is already GpuIntel.
                             // Once an Nvidia or AMD GPU has set the type, later Intel entries are
                             // skipped on every tick.
-                            if (libreModel.GPUHardWaraType == HardwareType.GpuIntel)
+                            if (libreModel.GPUHardwareType == HardwareType.GpuIntel)
                             {
-                                libreModel.gpun = hardware.Name;
+                                libreModel.GpuName = hardware.Name;
                                 HandleGPU(libreModel, hardware);
                             }
                             break;
@@ -138,7 +138,7 @@ namespace SYLENIA.Helpers.Libre
                             break;
                         case HardwareType.Memory:
 
-                            libreModel.mn = hardware.Name;
+                            libreModel.MemoryName = hardware.Name;
                             HandleMemory(libreModel, hardware);
                             break;
                         case HardwareType.Motherboard:
@@ -441,14 +441,14 @@ namespace SYLENIA.Helpers.Libre
                 {
                     if (sensor.Value.HasValue)
                     {
-                        model.mvm = $"{sensor.Value.Value:F1}%";
+                        model.VirtualMemory = $"{sensor.Value.Value:F1}%";
                     }
                 }
                 else if (sensor.SensorType == SensorType.Data && sensor.Name == "Memory Used")
                 {
                     if (sensor.Value.HasValue)
                     {
-                        model.mt = $"{sensor.Value.Value:F1}GB";
+                        model.MemoryUsed = $"{sensor.Value.Value:F1}GB";
                     }
                 }
             }

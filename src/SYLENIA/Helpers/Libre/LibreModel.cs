@@ -24,7 +24,7 @@ namespace SYLENIA.Helpers.Libre
         public float GpuClockValue = 0;
         public float StorageTempValue = 0;
         public float StorageLoadValue = 0;
-        public HardwareType GPUHardWaraType = HardwareType.GpuIntel;
+        public HardwareType GPUHardwareType = HardwareType.GpuIntel;
         public event PropertyChangedEventHandler PropertyChanged;
         /// <summary>
         /// The name passed must equal the property name, because bound views match changes by that
@@ -32,15 +32,15 @@ namespace SYLENIA.Helpers.Libre
         /// </summary>
         public void OnPropertyChanged(string v) { if (PropertyChanged != null) PropertyChanged(this, new PropertyChangedEventArgs(v)); }
 
-        public string cpun = "-";
-        public string _cput = "-";
-        public string cpul = "-";
-        public string cpup = "-";
+        public string CpuName = "-";
+        public string CpuTempText = "-";
+        public string CpuLoad = "-";
+        public string CpuPower = "-";
         public string CpuClock = "-";
         public string CpuVoltage = "-";
 
-        public string gpun = "-";
-        public string _gput = "-";
+        public string GpuName = "-";
+        public string GpuTempText = "-";
         public string GpuLoad = "-";
         public string GpuPower = "-";
         public string GpuClock = "-";
@@ -66,16 +66,16 @@ namespace SYLENIA.Helpers.Libre
         public string BoardName = "-";
         public string BoardFan = "-";
 
-        public string mn = "-";
-        public string mvm = "-";
-        public string mt = "-";
+        public string MemoryName = "-";
+        public string VirtualMemory = "-";
+        public string MemoryUsed = "-";
 
         /// <summary>
         /// Only these four properties raise PropertyChanged. Writing their backing fields directly
         /// changes the value without notifying views.
         /// </summary>
-        public string CpuTemp { get { return _cput; } set { _cput = value; OnPropertyChanged("CpuTemp"); } }
-        public string GpuTemp { get { return _gput; } set { _gput = value; OnPropertyChanged("GpuTemp"); } }
+        public string CpuTemp { get { return CpuTempText; } set { CpuTempText = value; OnPropertyChanged("CpuTemp"); } }
+        public string GpuTemp { get { return GpuTempText; } set { GpuTempText = value; OnPropertyChanged("GpuTemp"); } }
         public string StorageTemp { get { return StorageTempText; } set { StorageTempText = value; OnPropertyChanged("StorageTemp"); } }
         public string Memory { get { return MemoryText; } set { MemoryText = value; OnPropertyChanged("Memory"); } }
 
@@ -89,8 +89,8 @@ namespace SYLENIA.Helpers.Libre
             // Temperatures and memory are set through their properties so that bound views
             // refresh. The other fields are set silently.
             CpuTemp = "-";
-            cpul = "-";
-            cpup = "-";
+            CpuLoad = "-";
+            CpuPower = "-";
             CpuClock = "-";
             CpuVoltage = "-";
 
@@ -124,7 +124,7 @@ namespace SYLENIA.Helpers.Libre
             BoardFan = "-";
 
             // This is the same value the field starts with.
-            GPUHardWaraType = HardwareType.GpuIntel;
+            GPUHardwareType = HardwareType.GpuIntel;
         }
     }
 
