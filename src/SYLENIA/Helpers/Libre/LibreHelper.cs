@@ -151,35 +151,34 @@ namespace SYLENIA.Helpers.Libre
         }
         private static void HandleCPU(LibreModel model, IHardware hardware)
         {
-            float cpuTemperature = 0f;
-            float cpuTemperature1 = 0f;
+            float cpuTemperatureMax = 0f;
             // Starts at -1 so that a package sensor reading exactly 0, or no package sensor at
             // all, is treated as missing and the hottest other temperature sensor is used.
-            float cpuTemperature2 = -1f;
-            float cpuTemperature3 = 0f;
+            float cpuPackageTemperature = -1f;
+            float cpuTotalLoad = 0f;
             float load = 0f;
-            float cpuPower = 0f;
+            float cpuVoltage = 0f;
             float cpuClock = 0f;
-            int cpuClockMidValue = 0;
+            int cpuClockCount = 0;
             int cpuLoadCount = 0;
             int cpuVoltageCount = 0;
-            float cpuClockSource1 = 0f;
-            float cpuClockSource2 = 0f;
+            float cpuPackagePower = 0f;
+            float cpuPowerMax = 0f;
             foreach (var sensor in hardware.Sensors)
             {
                 if (sensor.SensorType == SensorType.Temperature)
                 {
                     if (sensor.Value.HasValue && sensor.Name == "CPU Package")
                     {
-                        cpuTemperature2 = sensor.Value.Value;
+                        cpuPackageTemperature = sensor.Value.Value;
                     }
                     else
                     {
                         // Skipping nulls keeps the maximum unaffected by sensors that have no
                         // reading this tick.
-                        if (sensor.Value.HasValue && cpuTemperature1 < sensor.Value)
+                        if (sensor.Value.HasValue && cpuTemperatureMax < sensor.Value)
                         {
-                            cpuTemperature1 = sensor.Value.Value;
+                            cpuTemperatureMax = sensor.Value.Value;
                         }
                     }
 
@@ -189,7 +188,7 @@ namespace SYLENIA.Helpers.Libre
                 {
                     if (sensor.Value.HasValue && sensor.Name == "CPU Total")
                     {
-                        cpuTemperature3 = sensor.Value.Value;
+                        cpuTotalLoad = sensor.Value.Value;
                     }
                     else if (sensor.Value.HasValue)
                     {
@@ -202,13 +201,13 @@ namespace SYLENIA.Helpers.Libre
                 {
                     if (sensor.Value.HasValue && sensor.Name == "CPU Package")
                     {
-                        cpuClockSource1 = sensor.Value.Value;
+                        cpuPackagePower = sensor.Value.Value;
                     }
                     else
                     {
-                        if (sensor.Value.HasValue && cpuClockSource2 < sensor.Value)
+                        if (sensor.Value.HasValue && cpuPowerMax < sensor.Value)
                         {
-                            cpuClockSource2 = sensor.Value.Value;
+                            cpuPowerMax = sensor.Value.Value;
                         }
                     }
                 }
@@ -217,7 +216,7 @@ namespace SYLENIA.Helpers.Libre
                     // The bus clock is not a core clock, so it stays out of the mean.
                     if (sensor.Value.HasValue && sensor.Name != "Bus Speed")
                     {
-                        cpuClockMidValue += 1;
+                        cpuClockCount += 1;
                         cpuClock += sensor.Value.Value;
                     }
                 }
@@ -226,12 +225,7 @@ namespace SYLENIA.Helpers.Libre
                     if (sensor.Value.HasValue)
                     {
                         cpuVoltageCount += 1;
-                        cpuPower += sensor.Value.Value;
-                    }
-
-                    if (sensor.Value.HasValue && cpuTemperature < sensor.Value)
-                    {
-                        cpuTemperature = sensor.Value.Value;
+                        cpuVoltage += sensor.Value.Value;
                     }
                 }
             }
@@ -239,30 +233,30 @@ namespace SYLENIA.Helpers.Libre
             // kept.
             if (cpuVoltageCount > 0)
             {
-                model.CpuVoltageValue = cpuPower / cpuVoltageCount;
+                model.CpuVoltageValue = cpuVoltage / cpuVoltageCount;
             }
 
-            if (cpuTemperature2 > 0)
+            if (cpuPackageTemperature > 0)
             {
-                model.CpuTempValue = cpuTemperature2;
+                model.CpuTempValue = cpuPackageTemperature;
             }
             else
             {
-                model.CpuTempValue = cpuTemperature1;
+                model.CpuTempValue = cpuTemperatureMax;
             }
 
-            if (cpuClockSource1 > 0)
+            if (cpuPackagePower > 0)
             {
-                model.CpuPowerValue = cpuClockSource1;
+                model.CpuPowerValue = cpuPackagePower;
             }
             else
             {
-                model.CpuPowerValue = cpuClockSource2;
+                model.CpuPowerValue = cpuPowerMax;
             }
 
-            if (cpuTemperature3 > 0)
+            if (cpuTotalLoad > 0)
             {
-                model.CpuLoadValue = cpuTemperature3;
+                model.CpuLoadValue = cpuTotalLoad;
             }
             else if (cpuLoadCount > 0)
             {
@@ -274,32 +268,29 @@ namespace SYLENIA.Helpers.Libre
             {
                 // This is the mean of the valued core clock sensors: 4000+4200 gives 4100, with a
                 // bus clock of 100 left out. When no clock has a value, the previous value is kept.
-                model.CpuClockValue = cpuClock / cpuClockMidValue;
+                model.CpuClockValue = cpuClock / cpuClockCount;
             }
         }
 
         private static void HandleGPU(LibreModel model, IHardware hardware)
         {
-            int loadCount = 0;
             float temperature = 0f;
-            float temperature1 = 0f;
+            float coreTemperature = 0f;
             float load = 0f;
-            float load1 = 0f;
-            float cpuPower = 0f;
+            float coreLoad = 0f;
+            float power = 0f;
             float clock = 0f;
-            float clock1 = 0f;
+            float coreClock = 0f;
             foreach (var sensor in hardware.Sensors)
             {
                 if (sensor.SensorType == SensorType.Temperature)
                 {
-                    // loadCount counts temperature sensors and is never read afterwards.
-                    loadCount += 1;
                     // Each named "GPU Core" reading is preferred when it is positive. Otherwise
                     // the maximum across that sensor type is used, which is the same pattern
                     // followed for load and clock.
                     if (sensor.Value.HasValue && sensor.Name == "GPU Core")
                     {
-                        temperature1 = sensor.Value.Value;
+                        coreTemperature = sensor.Value.Value;
                     }
                     else
                     {
@@ -313,7 +304,7 @@ namespace SYLENIA.Helpers.Libre
                 {
                     if (sensor.Value.HasValue && sensor.Name == "GPU Core")
                     {
-                        load1 = sensor.Value.Value;
+                        coreLoad = sensor.Value.Value;
                     }
                     if (sensor.Value.HasValue && load < sensor.Value)
                     {
@@ -322,16 +313,16 @@ namespace SYLENIA.Helpers.Libre
                 }
                 else if (sensor.SensorType == SensorType.Power)
                 {
-                    if (sensor.Value.HasValue && cpuPower < sensor.Value)
+                    if (sensor.Value.HasValue && power < sensor.Value)
                     {
-                        cpuPower = sensor.Value.Value;
+                        power = sensor.Value.Value;
                     }
                 }
                 else if (sensor.SensorType == SensorType.Clock)
                 {
                     if (sensor.Value.HasValue && sensor.Name == "GPU Core")
                     {
-                        clock1 = sensor.Value.Value;
+                        coreClock = sensor.Value.Value;
                     }
                     if (sensor.Value.HasValue && clock < sensor.Value)
                     {
@@ -342,7 +333,7 @@ namespace SYLENIA.Helpers.Libre
                 {
                     if (sensor.Value.HasValue)
                     {
-                        // Every non-negative fan reading overwrites gpuf, so with several fans the
+                        // Every non-negative fan reading overwrites GpuFan, so with several fans the
                         // last one listed is shown.
                         if (sensor.Value >= 0)
                         {
@@ -353,32 +344,32 @@ namespace SYLENIA.Helpers.Libre
 
                 }
             }
-            if (temperature1 > 0)
+            if (coreTemperature > 0)
             {
-                model.GpuTempValue = temperature1;
+                model.GpuTempValue = coreTemperature;
             }
             else
             {
                 model.GpuTempValue = temperature;
             }
-            if (load1 > 0)
+            if (coreLoad > 0)
             {
-                model.GpuLoadValue = load1;
+                model.GpuLoadValue = coreLoad;
             }
             else
             {
                 model.GpuLoadValue = load;
             }
-            if (clock1 > 0)
+            if (coreClock > 0)
             {
-                model.GpuClockValue = clock1;
+                model.GpuClockValue = coreClock;
             }
             else
             {
                 model.GpuClockValue = clock;
             }
             // The highest power sensor is taken rather than a named one.
-            model.GpuPowerValue = cpuPower;
+            model.GpuPowerValue = power;
         }
 
         private static void HandleStorage(LibreModel model, IHardware hardware)
@@ -402,7 +393,7 @@ namespace SYLENIA.Helpers.Libre
                     }
                 }
             }
-            var harderStorage = new LibreModel.HardStorage
+            var hardStorage = new LibreModel.HardStorage
             {
                 Name = hardware.Name,
                 Load = load,
@@ -415,11 +406,11 @@ namespace SYLENIA.Helpers.Libre
             var index = model.ListHardStorage.FindIndex(x => x.Name == hardware.Name);
             if (index < 0)
             {
-                model.ListHardStorage.Add(harderStorage);
+                model.ListHardStorage.Add(hardStorage);
             }
             else
             {
-                model.ListHardStorage[index] = harderStorage;
+                model.ListHardStorage[index] = hardStorage;
             }
         }
 
@@ -431,9 +422,8 @@ namespace SYLENIA.Helpers.Libre
                 {
                     if (sensor.Value.HasValue)
                     {
-                        // F1 formatting gives one decimal, for example 42.37 becomes "42.1%"-style
-                        // text such as "42.4%". The text uses the current culture's decimal
-                        // separator.
+                        // F1 formatting gives one decimal, for example 42.37 becomes "42.4%". The
+                        // text uses the current culture's decimal separator.
                         model.Memory = $"{sensor.Value.Value:F1}%";
                     }
                 }
@@ -469,17 +459,17 @@ namespace SYLENIA.Helpers.Libre
                         {
                             if (sensor.Value.HasValue)
                             {
-                                int temp = (int)sensor.Value.Value;
-                                if (temp > max)
+                                int fanSpeed = (int)sensor.Value.Value;
+                                if (fanSpeed > max)
                                 {
-                                    max = temp;
+                                    max = fanSpeed;
                                 }
                             }
                         }
                     }
                 }
             }
-            // max starts at 0, so mbf is always a number string and never empty or "-". As a
+            // max starts at 0, so BoardFan is always a number string and never empty or "-". As a
             // result, the fallback below never replaces it.
             model.BoardFan = max.ToString();
 
