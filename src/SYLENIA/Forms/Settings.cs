@@ -322,7 +322,7 @@ namespace SYLENIA.Forms
                 var processAeolus = new Process();
                 var processEnv = new Process();
                 var processReboot = new Process();
-                var processRebooot = new Process();
+                var processSecondReboot = new Process();
 
                 //burn-in bootfs
                 var startBootInfo = new ProcessStartInfo("fastboot.exe", "flash boot .\\HardwareFirmware\\Firmware\\bootfs.vfat");
@@ -383,11 +383,11 @@ namespace SYLENIA.Forms
                                 await Task.Delay(1000);
                                 // The first reboot is started without waiting, and a second reboot
                                 // follows one second later.
-                                var startRebooootInfo = new ProcessStartInfo("fastboot.exe", "reboot");
-                                processRebooot.StartInfo = startRebooootInfo;
-                                processRebooot.StartInfo.CreateNoWindow = false;
-                                processRebooot.StartInfo.UseShellExecute = false;
-                                processRebooot.Start();
+                                var startSecondRebootInfo = new ProcessStartInfo("fastboot.exe", "reboot");
+                                processSecondReboot.StartInfo = startSecondRebootInfo;
+                                processSecondReboot.StartInfo.CreateNoWindow = false;
+                                processSecondReboot.StartInfo.UseShellExecute = false;
+                                processSecondReboot.Start();
                                 progressBars.Value = 100;
                                 progressBars.Visible = false;
                                 Label_Tips.Visible = false;
@@ -396,8 +396,8 @@ namespace SYLENIA.Forms
                                 // brings up the success message; the progress bar and tip label
                                 // are already hidden by then. A failed stage ends the upgrade
                                 // above, with no reboot started and no message.
-                                await Task.Run(() => processRebooot.WaitForExit());
-                                if (processRebooot.ExitCode == 0)
+                                await Task.Run(() => processSecondReboot.WaitForExit());
+                                if (processSecondReboot.ExitCode == 0)
                                 {
                                     if (button_UpdateFir.Text == "UpdateFir")
                                     {
