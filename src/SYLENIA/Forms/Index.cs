@@ -31,7 +31,7 @@ namespace SYLENIA.Forms
             // If the setting is missing, Version stays empty and the label shows no number.
             if(appSettings["Version"] != null)
             {
-                Version = appSettings["Version"]?.ToString();
+                Version = appSettings["Version"];
             }
 
             Label_VersionsN.Text = "VERSION:" + Version +" © 2023 PRINOVEX Corporation. All rights reserved.";

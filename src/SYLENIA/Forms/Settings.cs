@@ -24,7 +24,7 @@ namespace SYLENIA.Forms
             // Check if the setting for version number exists before using it.
             if (appSettings["Version"] != null)
             {
-                SoftVersionLabel.Text = appSettings["Version"]?.ToString();
+                SoftVersionLabel.Text = appSettings["Version"];
             }
         }
 
