@@ -16,7 +16,7 @@ public static class LibUsb
 
     private static UsbEndpointWriter writeEndpoint;
     private static UsbContext USB_Context = new UsbContext();
-    private static UsbSetupPacket setTestTypePacket = new UsbSetupPacket();
+    private static UsbSetupPacket setupPacket = new UsbSetupPacket();
     private static UsbDeviceCollection usbDeviceCollection;
     private static IUsbDevice selectedDevice;
     private static bool Usb_Status = false;
@@ -30,20 +30,20 @@ public static class LibUsb
     /// </summary>
     private static byte cmd_CS_check(byte[] pData)
     {
-        uint temp_pdata1 = 0;
-        uint pdata = 0xff;
+        uint sum = 0;
+        uint checksum = 0xff;
 
         for (int i = 0; i < pData.Length; i++)
         {
-            temp_pdata1 += pData[i];
+            sum += pData[i];
         }
         // Only the low 8 bits of the sum count, so a long buffer whose sum overflows a byte still
         // gives a value between 0 and 0xFF.
-        temp_pdata1 &= 0xff;
+        sum &= 0xff;
 
-        pdata -= temp_pdata1;
+        checksum -= sum;
 
-        return (byte)pdata;
+        return (byte)checksum;
     }
 
     public static void Open()
@@ -65,16 +65,16 @@ public static class LibUsb
         {
             // Class-type, host-to-device control request 0x09 with value 0x300, sent as exactly 8
             // bytes. Buffers shorter than 8 bytes are not checked for here.
-            setTestTypePacket.RequestType = 0x21;
-            setTestTypePacket.Request = 0x9;
-            setTestTypePacket.Value = 0x300;
-            setTestTypePacket.Index = 0;
-            setTestTypePacket.Length = 8;
+            setupPacket.RequestType = 0x21;
+            setupPacket.Request = 0x9;
+            setupPacket.Value = 0x300;
+            setupPacket.Index = 0;
+            setupPacket.Length = 8;
             try
             {
                 if (selectedDevice != null)
                 {
-                    selectedDevice.ControlTransfer(setTestTypePacket, buf, 0, 8);
+                    selectedDevice.ControlTransfer(setupPacket, buf, 0, 8);
                 }
             }
             catch
