@@ -61,7 +61,7 @@ public static class PictureAnalysis
         return new Bitmap(imgToResize, size);//返回调整好的Image类型
     }
 
-    public static Stream ResizeImage(Stream img, uint outWidth, uint outtHeight) //可以调整图片大小，参数有图片和要调整的大小
+    public static Stream ResizeImage(Stream img, uint outWidth, uint outHeight) //可以调整图片大小，参数有图片和要调整的大小
     {
         try
         {
@@ -72,7 +72,7 @@ public static class PictureAnalysis
                 if (image.Format != MagickFormat.Gif)
                 {
                     // Resize as a non-animated jpeg / png etc.
-                    image.Resize(outWidth, outtHeight);
+                    image.Resize(outWidth, outHeight);
                     image.Write(resized);
                 }
                 else
@@ -85,7 +85,7 @@ public static class PictureAnalysis
 
                         foreach (IMagickImage<ushort> item in imageCollection)
                         {
-                            item.Resize(outWidth, outtHeight);
+                            item.Resize(outWidth, outHeight);
                         }
                         imageCollection.Write(resized);
                     }
@@ -98,7 +98,7 @@ public static class PictureAnalysis
         catch (Exception ex)
         {
             Console.WriteLine("Error while resizing the image: " + ex.Message);
-            return (Stream) null;
+            return null;
         }
     }
 
@@ -110,22 +110,22 @@ public static class PictureAnalysis
     {
         int w = imgToResize.Width;
         int h = imgToResize.Height;
-        float parm = 0;
+        float scale = 0;
 
-        float H_VAL = 0;
-        float W_VAL = 0;
+        float heightScale = 0;
+        float widthScale = 0;
 
-        W_VAL = (float)size.Width / w;
-        H_VAL = (float)size.Height / h;
-
-
-        if (H_VAL < W_VAL)
-        { parm = H_VAL; }
-        else { parm = W_VAL; }
+        widthScale = (float)size.Width / w;
+        heightScale = (float)size.Height / h;
 
 
-        int new_width = (int)(w * parm);
-        int new_height = (int)(h * parm);
+        if (heightScale < widthScale)
+        { scale = heightScale; }
+        else { scale = widthScale; }
+
+
+        int new_width = (int)(w * scale);
+        int new_height = (int)(h * scale);
 
         Bitmap b = new Bitmap(new_width, new_height);
         Graphics g = Graphics.FromImage(b);
@@ -143,9 +143,9 @@ public static class PictureAnalysis
         // Saving in RawFormat keeps all frames of an animated GIF. An image with no encoder for
         // its raw format throws here.
         img.Save(ms, img.RawFormat);
-        byte[] _b1 = ms.ToArray();
+        byte[] bytes = ms.ToArray();
         ms.Dispose();
-        return _b1;
+        return bytes;
     }
     public static Image ImgCopyImg(Image img)
     {
