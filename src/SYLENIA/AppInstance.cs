@@ -51,8 +51,8 @@ namespace SYLENIA {
         }
 
         public float TempC2TempF(float tempC) {
-            // Example: 25 ℃ gives 25 * 9 / 5 + 32 = 77 ℉.
-            return tempC * 9.0f / 5.0f + 32.0f;
+            // Example: 25 ℃ gives 25 * 1.8 + 32 = 77 ℉.
+            return tempC * CelsiusChangeToFahrenheitScale + CelsiusChangeToFahrenheitDistance;
         }
 
         public void OnPropertyChanged(string v) {
