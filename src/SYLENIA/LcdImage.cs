@@ -329,7 +329,7 @@ namespace SYLENIA
             if (frameDelay.Value == null)
                 return FrameDelay;
 
-            FrameDelay = BitConverter.ToInt32(new byte[] { frameDelay.Value[index * 4], frameDelay.Value[1 + index * 4], frameDelay.Value[2 + index * 4], frameDelay.Value[3 + index * 4] }, 0) * 10;
+            FrameDelay = BitConverter.ToInt32(frameDelay.Value, index * 4) * 10;
             // Delays below 30 ms are raised to 30 ms, to match the send loop's minimum frame gap.
             if (FrameDelay < 30)
                 FrameDelay = 30;
