@@ -186,8 +186,6 @@ namespace SYLENIA.Forms
 
 		public void InitTabPage()
 		{
-			LibreModel? lm = AppInstance.Instance.LibreModel;
-
 			HomeCPUPage = Router.CreateHomeCPUUserControlTabPage(CPUUserControl_Callback, null, null);
 			if (HomeCPUPage != null) HomeTabControl.TabPages.Add(HomeCPUPage);
 
