@@ -42,9 +42,9 @@ namespace SYLENIA.Forms
         {
             // This builds a synthetic left click. The handlers only look at the sender, so the
             // button, location and click count have no effect.
-            MouseEventArgs CloseButton_MouseEventArgs = new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 100);
-            IndexButton_MouseUp(SreenSetup_Btn, CloseButton_MouseEventArgs);
-            IndexButton_Click(SreenSetup_Btn, CloseButton_MouseEventArgs);
+            MouseEventArgs clickArgs = new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 100);
+            IndexButton_MouseUp(SreenSetup_Btn, clickArgs);
+            IndexButton_Click(SreenSetup_Btn, clickArgs);
         }
 
         private void Index_Load(object sender, EventArgs e)
